@@ -59,7 +59,7 @@ namespace KeyManageCommon
             // Trailing separator is forced so a sibling like "key2" cannot pass the prefix test
             // against "key"; equality with root is rejected so an empty or "." name cannot target
             // the key folder itself.
-            string root = System.IO.Path.GetFullPath(baseDir).TrimEnd('\\') + "\\";
+            string root = System.IO.Path.GetFullPath(baseDir).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
             // GetFullPath resolves ".." segments, so "..\\x" becomes a path outside root and fails
             // the check below.
             string path = System.IO.Path.GetFullPath(root + name);

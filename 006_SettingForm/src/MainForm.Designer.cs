@@ -69,6 +69,7 @@ namespace SettingForm
 			this.ServerPortLabel = new System.Windows.Forms.Label();
 			this.ServerPortText = new System.Windows.Forms.TextBox();
 			this.HttpsServerPortDescription2 = new System.Windows.Forms.Label();
+			this.CloseButton = new System.Windows.Forms.Button();
 			this.tabcontrol.SuspendLayout();
 			this.nasManage.SuspendLayout();
 			this.toolbar.SuspendLayout();
@@ -490,10 +491,18 @@ namespace SettingForm
 			resources.ApplyResources( this.HttpsServerPortDescription2, "HttpsServerPortDescription2" );
 			this.HttpsServerPortDescription2.Name = "HttpsServerPortDescription2";
 			// 
+			// CloseButton
+			// 
+			resources.ApplyResources( this.CloseButton, "CloseButton" );
+			this.CloseButton.Name = "CloseButton";
+			this.CloseButton.UseVisualStyleBackColor = true;
+			this.CloseButton.Click += new System.EventHandler( this.CloseButton_Click );
+			// 
 			// MainForm
 			// 
 			resources.ApplyResources( this, "$this" );
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Controls.Add( this.CloseButton );
 			this.Controls.Add( this.tabcontrol );
 			this.Name = "MainForm";
 			this.Load += new System.EventHandler( this.MainForm_Load );
@@ -562,5 +571,6 @@ namespace SettingForm
 		private System.Windows.Forms.DataGridViewTextBoxColumn ipAddress;
 		private System.Windows.Forms.DataGridViewTextBoxColumn sirialNo;
 		private System.Windows.Forms.DataGridViewTextBoxColumn StatusCd;
+		private System.Windows.Forms.Button CloseButton;
 	}
 }

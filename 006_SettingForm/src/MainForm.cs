@@ -582,8 +582,9 @@ namespace SettingForm
 				try
 				{
 					
+					// The image column paints an Image, so the icon goes in as its bitmap.
 					this.nasGridView.Rows.Add( new object[]{
-						icon, param.name, param.description1, param.description2,
+						icon != null ? icon.ToBitmap() : null, param.name, param.description1, param.description2,
 						statusDescription, param.last_access, param.ip_addr,
 						param.nas_id, param.status } );
 				}
