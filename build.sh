@@ -13,6 +13,7 @@ mkdir -p out/conf out/key out/logs out/ssl out/openssl out/db
 install -m 755 stubs/openssl.exe out/openssl/openssl.exe
 install -m 755 stubs/dbTool.bat out/db/dbTool.bat
 cc -O2 -o out/TaskApplication.exe stubs/TaskApplication/TaskApplication.c
+cp out/TaskApplication.exe tests/bin/
 # The settings screen is started as "out/SettingForm out/SettingForm.exe": Mono names a process
 # after its launcher, and the uninstaller ends the settings screen by the name SettingForm.
 cp "$(readlink -f "$(command -v mono)")" out/SettingForm

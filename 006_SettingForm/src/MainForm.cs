@@ -660,7 +660,16 @@ namespace SettingForm
 				}
 				helpPath = helpPath.Replace( "{version}", version );
 				helpPath = helpPath.Replace( "{language}", language );
-				Process.Start( helpPath );
+				// Mono's shell execute finds xdg-open for an address but never runs it, so under
+				// Mono the address is handed to xdg-open as a program.
+				if( Type.GetType( "Mono.Runtime" ) != null )
+				{
+					Process.Start( "xdg-open", "\"" + helpPath + "\"" );
+				}
+				else
+				{
+					Process.Start( helpPath );
+				}
 			}
 			catch{ }
 		}
