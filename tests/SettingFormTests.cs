@@ -246,9 +246,6 @@ namespace Tests
         {
             Layout.AddNas("A1", name: "alpha");
             Layout.AddNas("A2");
-            object settings = typeof(MainForm).Assembly.GetType("SettingForm.Properties.Settings").GetProperty("Default").GetValue(null);
-            // As the shipped SettingForm.exe.config has it (the tests run with the console runner's config).
-            settings.GetType().GetProperty("DBCommandPath").SetValue(settings, "db/dbTool.bat");
             string file = Layout.Temp + "export-" + Guid.NewGuid().ToString("N") + ".db";
             Open();
 

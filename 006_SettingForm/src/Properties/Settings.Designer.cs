@@ -58,7 +58,7 @@ namespace SettingForm.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("db\\dbTool.bat")]
+        [global::System.Configuration.DefaultSettingValueAttribute("db/dbTool.bat")]
         public string DBCommandPath {
             get {
                 return ((string)(this["DBCommandPath"]));
