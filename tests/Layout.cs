@@ -25,7 +25,7 @@ namespace Tests
         public static readonly string Temp = Path.Combine(Path.GetTempPath(), "keymanage-tests-" + Process.GetCurrentProcess().Id) + "/";
         public static readonly string CmdHome = Temp + "cmd/";
         public static readonly string Listener = Temp + "config/.mono/httplistener/";
-        public const string ServiceName = "Contoso Authentication Service";
+        public static readonly string ServiceName = CustomAction.CustomAction.SERVICE_NAME;
 
         static Layout()
         {
