@@ -161,6 +161,39 @@ namespace Tests
             Assert.Equal("Tokyo-1_b room 2", Layout.Query("SELECT description1 FROM nasManage"));
         }
 
+        [Fact]
+        public void ClosingThePropertiesHandsControlBackToTheRefreshedList()
+        {
+            Layout.AddNas("A1", name: "alpha");
+            Open();
+            Select(0);
+            int ticks = 0;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                PropertyForm dialog = Application.OpenForms.OfType<PropertyForm>().FirstOrDefault(f => f.Visible);
+                if (dialog != null && ticks < 20)
+                {
+                    // An invalid note, and the click has moved the focus to 閉じる without validating it.
+                    Layout.Sql("UPDATE nasManage SET name = 'renamed'");
+                    Layout.Get<TextBox>(dialog, "DescriptionValue").Text = "A/1";
+                    dialog.ActiveControl = Layout.Get<Button>(dialog, "CloseButton");
+                    Layout.Call(dialog, "CloseButton_Click", dialog, EventArgs.Empty);
+                }
+                // A dialog that stays open is ended here, so that the test fails rather than hangs.
+                if (++ticks == 30)
+                {
+                    Application.ExitThread();
+                }
+            };
+            timer.Start();
+            Layout.Call(form, "PropertyToolStripMenuItem_Click", form, EventArgs.Empty);
+            timer.Dispose();
+
+            Assert.True(ticks < 30 && form.Enabled);
+            Assert.Equal(new[] { "renamed" }, Column(1));
+        }
+
         [Theory]
         [InlineData("A-1_b c", null)]
         [InlineData("A/1", "ERROR_DESC_UNUSABLE_CHARS")]

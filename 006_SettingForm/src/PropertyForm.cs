@@ -22,9 +22,10 @@ namespace SettingForm {
         /// 画面の破棄処理
         /// </summary>
         private void CloseButton_Click(object sender, EventArgs e) {
-            // CloseButton has CausesValidation off, so the form can close while the note is
-            // invalid.
-            this.Dispose();
+            // CloseButton has CausesValidation off, and setting DialogResult ends the modal dialog
+            // without validating the note (Close() validates it under Mono), so the form can close
+            // while the note is invalid.
+            this.DialogResult = DialogResult.Cancel;
         }
 
         /// <summary>
