@@ -137,6 +137,27 @@ namespace Tests
             return new KeyManageCommon.ProcessCommon().ExecCmd(command);
         }
 
+        /// <summary>
+        /// Registers the test folder's service with the command processor stand-in and starts it, as
+        /// the installer does; returns when it answers on port.
+        /// </summary>
+        public static void StartService(int port)
+        {
+            Cmd("certutil -p \"\" -importpfx \"" + Base + "ssl\\server.pfx\"");
+            Cmd("sc create \"" + ServiceName + "\" binPath= \"" + Base + "httpsService.exe\"");
+            Cmd("sc start \"" + ServiceName + "\"");
+            WaitForCheck(port);
+        }
+
+        /// <summary>Waits up to ten seconds for the service to answer /check/ on port.</summary>
+        public static void WaitForCheck(int port)
+        {
+            for (int i = 0; i < 100 && Curl(port, "GET", "/check/").Item1 != 200; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+        }
+
         /// <summary>An HTTPS request with curl; the status code (000 when cut off) and the body.</summary>
         public static Tuple<int, string> Curl(int port, string method, string path, string json = null, string from = "127.0.0.1")
         {

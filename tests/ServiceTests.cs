@@ -26,15 +26,7 @@ namespace Tests
             server = new Server();
             thread = new Thread(server.Start) { IsBackground = true };
             thread.Start();
-            WaitForCheck();
-        }
-
-        private void WaitForCheck()
-        {
-            for (int i = 0; i < 100 && Layout.Curl(port, "GET", "/check/").Item1 != 200; i++)
-            {
-                Thread.Sleep(100);
-            }
+            Layout.WaitForCheck(port);
         }
 
         public void Dispose()
@@ -76,7 +68,7 @@ namespace Tests
             MethodInfo onStop = typeof(ServiceBase).GetMethod("OnStop", BindingFlags.Instance | BindingFlags.NonPublic);
 
             onStart.Invoke(service, new object[] { new string[0] });
-            WaitForCheck();
+            Layout.WaitForCheck(port);
             Assert.Equal(200, Send("GET", "/check/", null).Item1);
             Assert.True(File.Exists(Layout.Listener + port + ".cer"));
             onStop.Invoke(service, new object[0]);

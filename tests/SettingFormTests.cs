@@ -27,6 +27,7 @@ namespace Tests
             {
                 form.Dispose();
             }
+            Layout.Cmd("sc delete \"" + Layout.ServiceName + "\"");
         }
 
         private MainForm Open()
@@ -231,15 +232,15 @@ namespace Tests
         }
 
         [Fact]
-        public void ServerPortIsCheckedThenRebound()
+        public void ServerPortIsCheckedThenReboundAndTheServiceRestarted()
         {
+            int old = Layout.FreePort();
             int port = Layout.FreePort();
-            Assert.Equal(0, Layout.Cmd("certutil -p \"\" -importpfx \"" + Layout.Base + "ssl\\server.pfx\""));
-            Layout.Cmd("netsh http delete sslcert ipport=0.0.0.0:7010");
-            Assert.Equal(0, Layout.Cmd("netsh http add sslcert ipport=0.0.0.0:7010 certhash=" + new KeyManageCommon.SettingUtil().GetCertHash() + " appid={0}"));
+            Layout.Reset(old);
+            Layout.StartService(old);
             Open();
             TextBox text = Layout.Get<TextBox>(form, "ServerPortText");
-            Assert.Equal("7010", text.Text);
+            Assert.Equal(old.ToString(), text.Text);
             Action set = () => Layout.Call(form, "ServerPortSetButton_Click", form, EventArgs.Empty);
 
             text.Text = "";
@@ -251,18 +252,24 @@ namespace Tests
             }
 
             text.Text = port.ToString();
-            // The restart at the end cannot work here: Mono's ServiceController is not implemented.
-            Layout.Answer(DialogResult.Yes, () => Record.Exception(set));
+            Assert.Equal(Layout.Text("ConfirmHttpsServerStopped"), Layout.Answer(DialogResult.Yes, set).Single());
 
             Assert.Contains("portNumber=" + port + "\n", File.ReadAllText(Layout.Base + "conf/settings.txt"));
             Assert.True(File.Exists(Layout.CmdHome + "bindings/" + port));
-            Assert.False(File.Exists(Layout.CmdHome + "bindings/7010"));
+            Assert.False(File.Exists(Layout.CmdHome + "bindings/" + old));
+            Layout.WaitForCheck(port);
+            Assert.Equal(200, Layout.Curl(port, "GET", "/check/").Item1);
+            Assert.Equal(0, Layout.Curl(old, "GET", "/check/").Item1);
             Layout.Cmd("netsh http delete sslcert ipport=0.0.0.0:" + port);
         }
 
         [Fact]
-        public void BlockingIsSavedAfterTheConfirmation()
+        public void BlockingIsSavedAfterTheConfirmationAndTheServiceRestartsWithIt()
         {
+            int port = Layout.FreePort();
+            Layout.Reset(port);
+            Layout.AddNas("A1");
+            Layout.StartService(port);
             Open();
             string xml = Layout.Base + "conf/SettingData.xml";
             Layout.Get<ComboBox>(form, "blockComboBox").SelectedIndex = 1;
@@ -272,6 +279,10 @@ namespace Tests
             Assert.False(File.Exists(xml));
             Layout.Answer(DialogResult.Yes, apply);
             Assert.True(FileIO.LoadXML<SettingData>(xml).isBlocked);
+
+            Layout.WaitForCheck(port);
+            Assert.Equal(409, Layout.Curl(port, "GET", "/key/", "{\"nas_id\":\"A1\",\"key_b\":\"secretB\"}", "127.0.0.2").Item1);
+            Layout.Cmd("netsh http delete sslcert ipport=0.0.0.0:" + port);
         }
 
         [Fact]
