@@ -4,7 +4,7 @@
 // Starts the service the way the SCM does: in an AppDomain whose ApplicationBase is the exe's
 // folder with a trailing separator and whose config is <exe>.config, it runs the exe's Main,
 // takes the services handed to ServiceBase.Run and calls their OnStart. On SIGTERM or SIGINT
-// (the command-processor stand-in's "sc delete") it calls OnStop and exits.
+// (the command-processor stand-in's "sc stop" or "sc delete") it calls OnStop and exits.
 using System;
 using System.IO;
 using System.Reflection;
