@@ -25,10 +25,12 @@ namespace KeyManageCommon
             try
             {
                 //管理コマンドを実行
-                Process proc = Process.Start(startInfo);
-                // Blocks with no timeout until the command ends.
-                proc.WaitForExit();
-                exitCood = proc.ExitCode;
+                using (Process proc = Process.Start(startInfo))
+                {
+                    // Blocks with no timeout until the command ends.
+                    proc.WaitForExit();
+                    exitCood = proc.ExitCode;
+                }
             }
             catch (Exception e)
             {

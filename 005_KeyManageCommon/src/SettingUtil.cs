@@ -21,9 +21,8 @@ namespace KeyManageCommon
             SettingObj settingObj = new SettingObj();
             try
             {
-                // Reads with the system default code page while the writer uses shift_jis; these
-                // agree only on machines whose default is shift_jis or for plain ASCII values.
-                using (System.IO.StreamReader sr = new System.IO.StreamReader(appPath + "\\conf\\settings.txt", System.Text.Encoding.Default))
+                // Reads with shift_jis, the encoding that WriteSettingsFile and the installer write.
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(appPath + "\\conf\\settings.txt", System.Text.Encoding.GetEncoding("shift_jis")))
                 {
                     while (sr.Peek() >= 0)
                     {
@@ -87,8 +86,10 @@ namespace KeyManageCommon
         {
 
             // Loads the pfx with no password, so it only works for a file without one.
-            System.Security.Cryptography.X509Certificates.X509Certificate2 cert = new System.Security.Cryptography.X509Certificates.X509Certificate2(appPath + "\\ssl\\server.pfx");
-            return cert.GetCertHashString();
+            using (System.Security.Cryptography.X509Certificates.X509Certificate2 cert = new System.Security.Cryptography.X509Certificates.X509Certificate2(appPath + "\\ssl\\server.pfx"))
+            {
+                return cert.GetCertHashString();
+            }
 
         }
 
