@@ -118,6 +118,7 @@ namespace Tests
             Send("POST", "/key/", Post("TS0001"));
 
             Assert.Equal(503, Send("GET", "/key/", "{\"nas_id\":\"TS0001\",\"key_b\":\"wrong\"}").Item1);
+            Assert.Empty(Directory.GetFiles(Layout.Base + "key/TS0001"));
             Assert.Equal(404, Send("GET", "/key/", "{\"nas_id\":\"TS0009\",\"key_b\":\"secretB\"}").Item1);
         }
 

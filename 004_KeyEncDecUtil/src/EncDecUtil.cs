@@ -6,8 +6,8 @@ using System.IO;
 namespace KeyEncDecUtil
 {
     /// <summary>
-    /// Each call writes its files under key\&lt;nas_id&gt;, which must already exist, and
-    /// overwrites files left by earlier calls.
+    /// Each call writes its work files under key\&lt;nas_id&gt;, which must already exist, and
+    /// deletes them again before it returns or throws.
     /// </summary>
     public class EncDecUtil
     {
@@ -30,17 +30,25 @@ namespace KeyEncDecUtil
         {
             // Runs before any file is written, so a rejected ID creates nothing on disk.
             CheckNasId(nas_id);
-            //暗号鍵ファイルを作成(Base64デコード共通(アルゴリズム一緒)&バイトデータ対応)
-            CreateEncKeyFile(nas_id, key_ab, "key_ab");
+            try
+            {
+                //暗号鍵ファイルを作成(Base64デコード共通(アルゴリズム一緒)&バイトデータ対応)
+                CreateEncKeyFile(nas_id, key_ab, "key_ab");
 
-            //復号鍵ファイルを作成(本文中の改行をREPLACEしないように。)
-            CreateDecKeyFile(nas_id, key_b, "key_b");
+                //復号鍵ファイルを作成(本文中の改行をREPLACEしないように。)
+                CreateDecKeyFile(nas_id, key_b, "key_b");
 
-            //OpenSSLを起動して、復号処理を実行。
-            OpenSSLProcess(nas_id, "key_ab", "key_a", "key_b");
+                //OpenSSLを起動して、復号処理を実行。
+                OpenSSLProcess(nas_id, "key_ab", "key_a", "key_b");
 
-            //vb側に文字列をかえす。
-            return GetKeyStr(nas_id, "key_a");
+                //vb側に文字列をかえす。
+                return GetKeyStr(nas_id, "key_a");
+            }
+            finally
+            {
+                // The passphrase and the decrypted key do not stay on disk, whatever the outcome.
+                DeleteKeyFiles(nas_id, "key_ab", "key_a", "key_b");
+            }
         }
 
         /// <summary>
@@ -54,26 +62,51 @@ namespace KeyEncDecUtil
         public string KeyCDDecode(string nas_id, string key_cd, string key_d)
         {
             CheckNasId(nas_id);
-            //暗号鍵ファイルを作成(Base64デコード共通(アルゴリズム一緒)&バイトデータ対応)
-            CreateEncKeyFile(nas_id, key_cd, "key_cd");
-
-            //復号鍵ファイルを作成(本文中の改行をREPLACEしないように。)
-            CreateDecKeyFile(nas_id, key_d, "key_d");
-
-            //OpenSSLを起動して、復号処理を実行。
             try
             {
-                // Only here is an OpenSSL failure turned into an empty string; KeyABDecode lets
-                // the exception reach the caller.
-                OpenSSLProcess(nas_id, "key_cd", "key_c", "key_d");
-            }
-            catch (Exception)
-            {
-                return "";
-            }
+                //暗号鍵ファイルを作成(Base64デコード共通(アルゴリズム一緒)&バイトデータ対応)
+                CreateEncKeyFile(nas_id, key_cd, "key_cd");
 
-            //vb側に文字列をかえす。
-            return GetKeyStr(nas_id, "key_c");
+                //復号鍵ファイルを作成(本文中の改行をREPLACEしないように。)
+                CreateDecKeyFile(nas_id, key_d, "key_d");
+
+                //OpenSSLを起動して、復号処理を実行。
+                try
+                {
+                    // Only here is an OpenSSL failure turned into an empty string; KeyABDecode lets
+                    // the exception reach the caller.
+                    OpenSSLProcess(nas_id, "key_cd", "key_c", "key_d");
+                }
+                catch (Exception)
+                {
+                    return "";
+                }
+
+                //vb側に文字列をかえす。
+                return GetKeyStr(nas_id, "key_c");
+            }
+            finally
+            {
+                DeleteKeyFiles(nas_id, "key_cd", "key_c", "key_d");
+            }
+        }
+
+        /// <summary>
+        /// key\&lt;nas_id&gt;配下の作業ファイルを削除する。
+        /// </summary>
+        /// <param name="nas_id"></param>
+        /// <param name="keyNames"></param>
+        private void DeleteKeyFiles(string nas_id, params string[] keyNames)
+        {
+            foreach (string keyName in keyNames)
+            {
+                string path = appPath + @"\key\" + nas_id + "\\" + keyName;
+                // File.Exists is false for a missing folder too, where File.Delete would throw.
+                if (File.Exists(path))
+                {
+                    File.Delete(path);
+                }
+            }
         }
 
 
@@ -176,18 +209,19 @@ namespace KeyEncDecUtil
             psi.CreateNoWindow = true;
             psi.UseShellExecute = false;
 
-            // The paths are quoted for spaces, but the ID itself is inserted into the format
-            // string, so an ID containing braces makes string.Format throw FormatException.
-            psi.Arguments = string.Format("aes-256-cbc -d -in \"" + keyDir + "\\{0}\" -out \"" + keyDir + "\\{1}\" -pass file:\"" + keyDir + "\\{2}\"", fileName);
+            // The paths are quoted for spaces; the folder is a format argument too, so braces in the
+            // ID or the application path are taken as text.
+            psi.Arguments = string.Format("aes-256-cbc -d -in \"{3}\\{0}\" -out \"{3}\\{1}\" -pass file:\"{3}\\{2}\"", fileName[0], fileName[1], fileName[2], keyDir);
             try
             {
-                Process p = Process.Start(psi);
-                p.WaitForExit();
-                // Only exit code 1 counts as failure; any other nonzero code is treated as success
-                // and the output file is read.
-                if (p.ExitCode == 1)
+                using (Process p = Process.Start(psi))
                 {
-                    throw new System.Exception("復号に失敗しました。");
+                    p.WaitForExit();
+                    // Any nonzero exit code counts as failure, so no output file is read.
+                    if (p.ExitCode != 0)
+                    {
+                        throw new System.Exception("復号に失敗しました。");
+                    }
                 }
             }
             catch (System.Exception ex)
