@@ -153,6 +153,8 @@ namespace Tests
             Send("POST", "/key/", Post("TS0001"));
             Send("POST", "/key/", Post("TS0002"));
 
+            Assert.Equal(409, Send("DELETE", "/key/", "{\"nas_id\":\"TS0001\"}", "127.0.0.2").Item1);
+            Assert.Equal("5", Column("status", "TS0001"));
             Assert.Equal(200, Send("DELETE", "/key/", "{\"nas_id\":\"TS0001\"}").Item1);
 
             Assert.Equal("TS0002", Layout.Query("SELECT group_concat(nas_id) FROM nasManage"));
@@ -169,6 +171,10 @@ namespace Tests
             // Cut off: Mono's Response.Abort sends an empty answer and closes the connection.
             Assert.Equal("", Send("POST", "/key/", "").Item2);
             Assert.Equal("0", Layout.Query("SELECT count(*) FROM nasManage"));
+            // A body that is not JSON is cut off too, and the server goes on serving.
+            Assert.Equal("", Send("POST", "/key/", "{\"nas_id\":").Item2);
+            Assert.Equal(200, Send("GET", "/check/", null).Item1);
+            Assert.Equal(200, Send("GET", "/check/", null).Item1);
         }
 
         [Fact]

@@ -194,7 +194,8 @@ namespace HttpsService
             catch (Exception ex)
             {
                 logger.Error($"リクエスト処理中にエラーが発生しました。[{ex.Message}]");
-                Stop();
+                // 切断: only this request ends; the server goes on serving the others
+                context.Response.Abort();
             }
         }
 
@@ -285,7 +286,8 @@ namespace HttpsService
                                 dbUtil.TempIpaddrUpdate(jsondata.nas_id, jsondata.nas_addr);
 
                                 // 鍵秘匿/NAS認証情報の検証 設定ファイル
-                                if ((settingData.isBlocked))
+                                // A NAS is deleted only from its registered address, blocked or not.
+                                if ((settingData.isBlocked) || context.Request.HttpMethod == "DELETE")
                                 {
                                     AddResponseStatusCode(context, (int)HttpStatusCode.Conflict);
                                     logger.Info($"以前と異なるIPアドレスのアクセスです。[NAS_ID:{jsondata.nas_id},IP_ADDR:{jsondata.nas_addr}]");
@@ -306,7 +308,17 @@ namespace HttpsService
                         }
 
                         // スレッド管理リストにシリアルIDを追加
-                        threadList.Add(jsondata.nas_id);
+                        // The list is shared by the request threads: the limit is checked again
+                        // under its lock, so that no more than limitProcess requests run at once.
+                        lock (threadList)
+                        {
+                            if (threadList.Count >= settingObj.LimitProcess)
+                            {
+                                AddResponseStatusCode(context, 503);
+                                return;
+                            }
+                            threadList.Add(jsondata.nas_id);
+                        }
 
                         //② HTTPメソッド判定
                         try
@@ -384,7 +396,10 @@ namespace HttpsService
                         }
 
                         // スレッド管理リストからシリアルIDを削除
-                        threadList.Remove(jsondata.nas_id);
+                        lock (threadList)
+                        {
+                            threadList.Remove(jsondata.nas_id);
+                        }
 
                     }
                 }
@@ -652,8 +667,11 @@ namespace HttpsService
             if (threadList == null)
                 return false;
 
-            foreach (string item in threadList)
-            { return true; }
+            lock (threadList)
+            {
+                foreach (string item in threadList)
+                { return true; }
+            }
             return false;
         }
 
