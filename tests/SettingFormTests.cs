@@ -223,8 +223,16 @@ namespace Tests
             PropertyForm dialog = new PropertyForm { Sirial = "A5" };
             dialog.Show();
             Assert.True(Layout.Get<Button>(dialog, "UnSetWarnButton").Visible);
+            Action clear = () => Layout.Call(dialog, "UnSetWarnButton_Click", dialog, EventArgs.Empty);
 
-            var shown = Layout.Answer(DialogResult.Yes, () => Layout.Call(dialog, "UnSetWarnButton_Click", dialog, EventArgs.Empty));
+            // An update that fails leaves the fault shown, with its button.
+            Layout.Sql("CREATE TRIGGER failing BEFORE UPDATE ON nasManage BEGIN SELECT RAISE(ABORT, 'failing'); END");
+            Assert.Equal(new[] { Layout.Text("UnsetWarningConfirm"), Layout.Text("DbUpdateError") }, Layout.Answer(DialogResult.Yes, clear));
+            Assert.Equal(Layout.Text("StatusWarn"), Layout.Get<Label>(dialog, "StatusValue").Text);
+            Assert.True(Layout.Get<Button>(dialog, "UnSetWarnButton").Visible);
+            Layout.Sql("DROP TRIGGER failing");
+
+            var shown = Layout.Answer(DialogResult.Yes, clear);
 
             Assert.Equal(new[] { Layout.Text("UnsetWarningConfirm"), Layout.Text("FinUnSetWarning") }, shown);
             Assert.Equal("1|127.0.0.6", Layout.Query("SELECT status || '|' || ip_addr FROM nasManage"));

@@ -160,7 +160,7 @@ namespace SettingForm
 		}
 		private void SearchButton_Click( object sender,EventArgs e )
 		{
-			GetDataGridData( false );
+			GetDataGridData( true );
 			ControlDataGridViewMenu();
 		}
 
@@ -501,6 +501,7 @@ namespace SettingForm
 			// 画面表示時のツールバーメニューインベントリを動的に変更する。
 			if( nasGridView.SelectedRows.Count > 1 )
 			{
+				this.editStripDropDownButton.Enabled = true;
 				this.DispPassCodeToolBar.Visible = false;
 				this.PropertyToolBar.Visible = false;
 				return;

@@ -58,19 +58,22 @@ namespace SettingForm {
 
                 entity.nas_id = this.HiddenSirial.Text;
                 // The key folder for this serial is created before decoding, and the key_cd, key_c
-                // and key_d files in it are deleted once decoding returns.
+                // and key_d files in it are deleted once decoding returns or fails.
                 fileUtil.CreateKeyFolder(entity.nas_id);
 
-                //入力データ取得
-                List<NasManageEntity> result = db.NasSelect(entity);
+                string passCodeKey;
+                try {
+                    //入力データ取得
+                    List<NasManageEntity> result = db.NasSelect(entity);
 
-                //復元
-                string passCodeKey = new EncDecUtil().KeyCDDecode(entity.nas_id, result[0].key_cd, this.DecryptKeyText.Text);
-
-                //終了処理
-                fileUtil.DeleteKeyFile(this.HiddenSirial.Text, "key_cd");
-                fileUtil.DeleteKeyFile(this.HiddenSirial.Text, "key_c");
-                fileUtil.DeleteKeyFile(this.HiddenSirial.Text, "key_d");
+                    //復元
+                    passCodeKey = new EncDecUtil().KeyCDDecode(entity.nas_id, result[0].key_cd, this.DecryptKeyText.Text);
+                } finally {
+                    //終了処理
+                    fileUtil.DeleteKeyFile(this.HiddenSirial.Text, "key_cd");
+                    fileUtil.DeleteKeyFile(this.HiddenSirial.Text, "key_c");
+                    fileUtil.DeleteKeyFile(this.HiddenSirial.Text, "key_d");
+                }
 
                 //結果出力
                 if (String.IsNullOrEmpty(passCodeKey)) {

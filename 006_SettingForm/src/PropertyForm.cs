@@ -94,7 +94,9 @@ namespace SettingForm {
                 db.IpaddrUpdate(SirialValue.Text);
             }
             catch (Exception) {
+                // The fault was not cleared: it stays shown, with its button, for another try.
                 MessageBox.Show(Resources.DbUpdateError, Resources.ErrorTitle);
+                return;
             }
             this.StatusValue.Text = Resources.StatusNormal;
             this.UnSetWarnButton.Visible = false;
