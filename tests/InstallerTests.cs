@@ -3,6 +3,8 @@ using System.Collections;
 using System.Configuration.Install;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
 using CustomAction.Properties;
 using Xunit;
 
@@ -20,7 +22,10 @@ namespace Tests
             Directory.CreateDirectory(dir + "conf");
             Directory.CreateDirectory(dir + "logs");
             Directory.CreateDirectory(dir + "ssl");
+            Directory.CreateDirectory(dir + "openssl");
             File.Copy(Layout.Base + "ssl/server.pfx", dir + "ssl/server.pfx");
+            File.Copy(Layout.Base + "openssl/openssl.exe", dir + "openssl/openssl.exe");
+            Layout.Sh("chmod +x '" + dir + "openssl/openssl.exe'");
             File.Copy(Layout.Base + "TaskApplication.exe", dir + "TaskApplication.exe");
             Layout.Sh("chmod +x '" + dir + "TaskApplication.exe'");
         }
@@ -59,7 +64,10 @@ namespace Tests
             Assert.Equal("limitProcess=10\nportNumber=" + port + "\nserviceName=" + Layout.ServiceName + "\n",
                 File.ReadAllText(dir + "conf/settings.txt"));
             Assert.Equal(dir + "httpsService.exe", File.ReadAllText(service + "/binPath"));
-            Assert.Single(Directory.GetFiles(Layout.CmdHome + "certs"));
+            // The install's own key pair, not the shipped one, is imported.
+            string imported = Path.GetFileNameWithoutExtension(Directory.GetFiles(Layout.CmdHome + "certs").Single());
+            Assert.Equal(new X509Certificate2(dir + "ssl/server.pfx").GetCertHashString(), imported);
+            Assert.NotEqual(new X509Certificate2(Layout.Base + "ssl/server.pfx").GetCertHashString(), imported);
             Assert.True(Bound());
             Assert.True(Running("TaskApplication") > 0);
             Assert.False(File.Exists(dir + "state.tmp"));

@@ -111,6 +111,16 @@ namespace CustomAction
             base.Rollback(stateSaver);
             string installDir = Context.Parameters["dir"];
 
+            // Rollback may run in a new process, where PORT_NUMBER is back to 7010: the port is
+            // taken from the settings.txt that CreateSettingsFile wrote, where there is one.
+            try
+            {
+                PORT_NUMBER = SettingInit().PortNumber;
+            }
+            catch (Exception)
+            {
+            }
+
             // state.tmp holds the number of the last completed install step. If it is missing, the
             // install either never reached step 1 or finished and deleted it, and only the full
             // cleanup below runs.
@@ -132,9 +142,7 @@ namespace CustomAction
                 switch (state)
                 {
                     case "1":
-                        // Rollback uses the static SERVICE_NAME and PORT_NUMBER instead of
-                        // settings.txt. PORT_NUMBER only holds the entered port if
-                        // CreateSettingsFile ran earlier in this process; otherwise it is 7010.
+                        // Rollback uses the static SERVICE_NAME, and PORT_NUMBER as read above.
                         StopService(SERVICE_NAME, true);
                         DeleteService(SERVICE_NAME, true);
                         break;
@@ -292,6 +300,25 @@ namespace CustomAction
         private void RegistCertificate()
         {
             string dirPath = Context.Parameters["dir"];
+            // Each install makes its own key pair with the shipped openssl and puts it in place of
+            // ssl\server.pfx, where every reader takes the certificate from, so that no two
+            // installs share a private key. The key stays only inside the pfx.
+            try
+            {
+                if (ExecOpenSSL("req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=" + Environment.MachineName
+                        + " -keyout \"" + dirPath + "ssl\\server.key\" -out \"" + dirPath + "ssl\\server.crt\"") != 0
+                    || ExecOpenSSL("pkcs12 -export -in \"" + dirPath + "ssl\\server.crt\" -inkey \"" + dirPath + "ssl\\server.key\" -out \""
+                        + dirPath + "ssl\\server.pfx\" -passout pass: -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1") != 0)
+                {
+                    throw new InstallException(Resources.ErrorRegisterSSL);
+                }
+            }
+            finally
+            {
+                File.Delete(dirPath + "ssl\\server.key");
+                File.Delete(dirPath + "ssl\\server.crt");
+            }
+
             // 証明書の登録
             string command = "certutil -p \"" + "" + "\" -importpfx \"" + dirPath + "ssl\\server.pfx" + "\"";
             if (ExecCmd(command) != 0)
@@ -415,9 +442,11 @@ namespace CustomAction
 
             try
             {
-                Process process = Process.Start(psInfo);
-                process.WaitForExit();
-                result = process.ExitCode;
+                using (Process process = Process.Start(psInfo))
+                {
+                    process.WaitForExit();
+                    result = process.ExitCode;
+                }
             }
             catch (Exception)
             {
@@ -425,6 +454,31 @@ namespace CustomAction
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// インストール先のopenssl\openssl.exeを実行する
+        /// </summary>
+        /// <param name="arguments"></param>
+        /// <returns>openssl's exit code, 1 if it cannot be started</returns>
+        private int ExecOpenSSL(String arguments)
+        {
+            ProcessStartInfo psInfo = new ProcessStartInfo(Context.Parameters["dir"] + "openssl\\openssl.exe", arguments);
+            psInfo.CreateNoWindow = true;
+            psInfo.UseShellExecute = false;
+
+            try
+            {
+                using (Process process = Process.Start(psInfo))
+                {
+                    process.WaitForExit();
+                    return process.ExitCode;
+                }
+            }
+            catch (Exception)
+            {
+                return 1;
+            }
         }
         #endregion
 
@@ -599,7 +653,7 @@ namespace CustomAction
                 string installDir = Context.Parameters["dir"];
 
                 // Settingfile read
-                using (StreamReader sr = new StreamReader(installDir + "\\conf\\settings.txt", Encoding.Default))
+                using (StreamReader sr = new StreamReader(installDir + "\\conf\\settings.txt", Encoding.GetEncoding("shift_jis")))
                 {
                     while (sr.Peek() >= 0)
                     {
