@@ -31,7 +31,7 @@ namespace DataBaseUtil
     public class DbUtil
     {
         // データベースソースへのパス
-        private string DB_RESOUCE = "Data Source=" + System.AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "db\\keyManageServer.db";
+        private string DB_RESOURCE = "Data Source=" + System.AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "db\\keyManageServer.db";
 
         //ステータス定数
         public static readonly int STATUS_NORMAL = 1;
@@ -57,7 +57,7 @@ namespace DataBaseUtil
 
             try
             {
-                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOUCE))
+                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOURCE))
                 {
                     cn.Open();
 
@@ -133,7 +133,7 @@ namespace DataBaseUtil
     
             try
             {
-                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOUCE))
+                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOURCE))
                 {
                     cn.Open();
 
@@ -222,7 +222,7 @@ namespace DataBaseUtil
 
             try
             {
-                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOUCE))
+                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOURCE))
                 {
                     cn.Open();
 
@@ -319,7 +319,7 @@ namespace DataBaseUtil
         {
             try
             {
-                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOUCE))
+                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOURCE))
                 {
                     cn.Open();
 
@@ -429,7 +429,7 @@ namespace DataBaseUtil
         {
             try
             {
-                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOUCE))
+                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOURCE))
                 {
                     cn.Open();
 
@@ -519,7 +519,7 @@ namespace DataBaseUtil
         {
             try
             {
-                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOUCE))
+                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOURCE))
                 {
                     // トランザクションを使用する場合はAutoCommit = Falseの必要あり
                     // DATABASEへの正常Closeが必要
@@ -607,7 +607,7 @@ namespace DataBaseUtil
 
             try
             {
-                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOUCE))
+                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOURCE))
                 {
                     cn.Open();
 
@@ -684,7 +684,7 @@ namespace DataBaseUtil
 
             try
             {
-                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOUCE))
+                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOURCE))
                 {
                     cn.Open();
 
@@ -771,7 +771,7 @@ namespace DataBaseUtil
         {
             try
             {
-                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOUCE))
+                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOURCE))
                 {
                     cn.Open();
 
@@ -833,7 +833,7 @@ namespace DataBaseUtil
         {
             try
             {
-                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOUCE))
+                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOURCE))
                 {
                     cn.Open();
 
@@ -889,7 +889,7 @@ namespace DataBaseUtil
         {
             try
             {
-                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOUCE))
+                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOURCE))
                 {
                     cn.Open();
 
@@ -949,7 +949,7 @@ namespace DataBaseUtil
         {
             try
             {
-                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOUCE))
+                using (SQLiteConnection cn = new SQLiteConnection(DB_RESOURCE))
                 {
                     cn.Open();
 
