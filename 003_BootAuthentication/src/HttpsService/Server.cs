@@ -186,7 +186,7 @@ namespace HttpsService
                 else
                 {
                     // HTTPステータスコード等の設定
-                    AddResponseStatusCode(context, 503);
+                    AddResponseStatusCode(context, (int)HttpStatusCode.ServiceUnavailable);
                 }
                 // レスポンスを送り通信終了
                 context.Response.Close();
@@ -233,8 +233,8 @@ namespace HttpsService
                 DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(JsonData));
 
                 //JSONデータの存在検証
-                var inputstreanrReader = new StreamReader(context.Request.InputStream);
-                string inputstream = inputstreanrReader.ReadToEnd();
+                var inputStreamReader = new StreamReader(context.Request.InputStream);
+                string inputstream = inputStreamReader.ReadToEnd();
 
                 if ((!string.IsNullOrEmpty(inputstream)))
                 {
@@ -314,7 +314,7 @@ namespace HttpsService
                         {
                             if (threadList.Count >= settingObj.LimitProcess)
                             {
-                                AddResponseStatusCode(context, 503);
+                                AddResponseStatusCode(context, (int)HttpStatusCode.ServiceUnavailable);
                                 return;
                             }
                             threadList.Add(jsondata.nas_id);
