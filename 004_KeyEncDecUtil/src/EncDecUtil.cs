@@ -139,11 +139,11 @@ namespace KeyEncDecUtil
         {
             try{
                 Base64Util util = new Base64Util();
-                byte[] key_byte_ab = util.Decode(key);
+                byte[] keyBytes = util.Decode(key);
                 // FileMode.Create truncates an existing file, so a shorter key leaves no stale
                 // trailing bytes.
-                using (FileStream fs_ab = new FileStream(appPath + "\\key\\" + nas_id + "\\" + keyName, FileMode.Create, FileAccess.Write)) {
-                    fs_ab.Write(key_byte_ab, 0, key_byte_ab.Length);
+                using (FileStream fs = new FileStream(appPath + "\\key\\" + nas_id + "\\" + keyName, FileMode.Create, FileAccess.Write)) {
+                    fs.Write(keyBytes, 0, keyBytes.Length);
                 }
             }
             catch (System.Exception ex)
@@ -199,7 +199,6 @@ namespace KeyEncDecUtil
         private void OpenSSLProcess(string nas_id, string inFile, string outFile, string passFile)
         {
 
-            string[] fileName = { inFile, outFile, passFile };
             // Relies on appPath ending in a separator; the other methods add their own leading
             // backslash.
             var keyDir = appPath + @"key\" + nas_id;
@@ -211,7 +210,7 @@ namespace KeyEncDecUtil
 
             // The paths are quoted for spaces; the folder is a format argument too, so braces in the
             // ID or the application path are taken as text.
-            psi.Arguments = string.Format("aes-256-cbc -d -in \"{3}\\{0}\" -out \"{3}\\{1}\" -pass file:\"{3}\\{2}\"", fileName[0], fileName[1], fileName[2], keyDir);
+            psi.Arguments = string.Format("aes-256-cbc -d -in \"{3}\\{0}\" -out \"{3}\\{1}\" -pass file:\"{3}\\{2}\"", inFile, outFile, passFile, keyDir);
             try
             {
                 using (Process p = Process.Start(psi))
@@ -238,7 +237,7 @@ namespace KeyEncDecUtil
         /// <returns></returns>
         private string GetKeyStr(string nas_id, string keyFile)
         {
-            string key_a = "";
+            string keyStr = "";
             try
             {
                 Encoding enc = new UTF8Encoding(false);
@@ -246,7 +245,7 @@ namespace KeyEncDecUtil
                 // plaintext; no trimming is done.
                 using (StreamReader sr = new StreamReader(appPath + @"\key\" + nas_id + "\\" + keyFile, enc))
                 {
-                    key_a = sr.ReadToEnd();
+                    keyStr = sr.ReadToEnd();
                 }
             }
             catch (System.Exception)
@@ -254,7 +253,7 @@ namespace KeyEncDecUtil
                 // A missing or unreadable output file yields an empty string instead of an error.
                 return "";
             }
-            return key_a;
+            return keyStr;
         }
     }
 }
