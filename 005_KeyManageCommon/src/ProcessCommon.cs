@@ -11,7 +11,7 @@ namespace KeyManageCommon
         /// <param name="command"></param>
         public int ExecCmd(String command)
         {
-            int exitCood = 0;
+            int exitCode = 0;
             //cmdのオプション設定
             var startInfo = new System.Diagnostics.ProcessStartInfo();
             startInfo.FileName = Environment.GetEnvironmentVariable("ComSpec");
@@ -29,7 +29,7 @@ namespace KeyManageCommon
                 {
                     // Blocks with no timeout until the command ends.
                     proc.WaitForExit();
-                    exitCood = proc.ExitCode;
+                    exitCode = proc.ExitCode;
                 }
             }
             catch (Exception e)
@@ -37,7 +37,7 @@ namespace KeyManageCommon
                 throw new Exception("コマンド実行時にエラーが発生しました。[" + e.Message + "]");
 
             }
-            return exitCood;
+            return exitCode;
         }
 
     }
