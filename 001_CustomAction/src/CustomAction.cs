@@ -320,7 +320,7 @@ namespace CustomAction
             }
 
             // 証明書の登録
-            string command = "certutil -p \"" + "" + "\" -importpfx \"" + dirPath + "ssl\\server.pfx" + "\"";
+            string command = "certutil -p \"\" -importpfx \"" + dirPath + "ssl\\server.pfx" + "\"";
             if (ExecCmd(command) != 0)
             {
                 throw new InstallException(Resources.ErrorRegisterSSL);
@@ -413,9 +413,9 @@ namespace CustomAction
         {
             // Only files named application.log followed by a dot and a suffix are matched, for
             // example application.log.1.
-            foreach (String aHandle in Directory.GetFiles(Context.Parameters["dir"] + "logs\\", "application.log" + ".*"))
+            foreach (String logFile in Directory.GetFiles(Context.Parameters["dir"] + "logs\\", "application.log" + ".*"))
             {
-                File.Delete(aHandle);
+                File.Delete(logFile);
             }
         }
         #endregion
