@@ -135,12 +135,12 @@ namespace Tests
             PassCodeForm dialog = new PassCodeForm { Sirial = "A1", HostName = "nas" };
             Layout.Get<TextBox>(dialog, "DecryptKeyText").Text = "wrong";
 
-            var shown = Layout.Answer(DialogResult.OK, () => Layout.Call(dialog, "button1_Click", dialog, EventArgs.Empty));
+            var shown = Layout.Answer(DialogResult.OK, () => Layout.Call(dialog, "DecryptButton_Click", dialog, EventArgs.Empty));
             Assert.Equal(Layout.Text("DecodingFailure"), shown.Single());
             Assert.Equal("", Layout.Get<TextBox>(dialog, "passCodeTextBox").Text);
 
             Layout.Get<TextBox>(dialog, "DecryptKeyText").Text = "secretD";
-            Assert.Empty(Layout.Answer(DialogResult.OK, () => Layout.Call(dialog, "button1_Click", dialog, EventArgs.Empty)));
+            Assert.Empty(Layout.Answer(DialogResult.OK, () => Layout.Call(dialog, "DecryptButton_Click", dialog, EventArgs.Empty)));
             Assert.Equal("PASS-1234", Layout.Get<TextBox>(dialog, "passCodeTextBox").Text);
             Assert.False(Layout.Get<Button>(dialog, "DecryptButton").Enabled);
             Assert.Empty(Directory.GetFiles(Layout.Base + "key/A1"));

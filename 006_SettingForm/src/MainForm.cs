@@ -769,7 +769,7 @@ namespace SettingForm
 			// The setting is saved before the restart. The service is restarted only if it was
 			// running; one that cannot stop is left running without the new setting.
 			BlockingWarnApplyButton.Enabled = false;
-			settingData.isBlocked = this.blockComboBox.SelectedIndex == 1 ? true : false;
+			settingData.isBlocked = this.blockComboBox.SelectedIndex == 1;
 			FileIO.SaveXML<SettingData>( System.IO.Path.Combine(
 				System.IO.Path.GetDirectoryName( Application.ExecutablePath ),
 				Properties.Settings.Default.SettingDataPath ), ref settingData );

@@ -49,14 +49,14 @@ namespace SettingForm {
             resources.ApplyResources(this.DecryptButton, "DecryptButton");
             this.DecryptButton.Name = "DecryptButton";
             this.DecryptButton.UseVisualStyleBackColor = true;
-            this.DecryptButton.Click += new System.EventHandler(this.button1_Click);
+            this.DecryptButton.Click += new System.EventHandler(this.DecryptButton_Click);
             // 
             // CloseButton
             // 
             resources.ApplyResources(this.CloseButton, "CloseButton");
             this.CloseButton.Name = "CloseButton";
             this.CloseButton.UseVisualStyleBackColor = true;
-            this.CloseButton.Click += new System.EventHandler(this.button2_Click);
+            this.CloseButton.Click += new System.EventHandler(this.CloseButton_Click);
             // 
             // HiddenSirial
             // 

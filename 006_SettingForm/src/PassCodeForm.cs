@@ -40,7 +40,7 @@ namespace SettingForm {
         /// 画面閉じるボタンイベントハンドラ.
         /// 確認画面の破棄処理
         /// </summary>
-        private void button2_Click(object sender, EventArgs e) {
+        private void CloseButton_Click(object sender, EventArgs e) {
             this.Close();
         }
 
@@ -48,7 +48,7 @@ namespace SettingForm {
         /// 画面復号化ボタンイベントハンドラ.
         /// パスコードの復号化処理
         /// </summary>
-        private void button1_Click(object sender, EventArgs e) {
+        private void DecryptButton_Click(object sender, EventArgs e) {
 
             FileCommon fileUtil = new FileCommon();
 

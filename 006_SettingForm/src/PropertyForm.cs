@@ -142,8 +142,7 @@ namespace SettingForm {
                     // Normal becomes notice once 24 hours have passed since last access. For
                     // example, last access at 10:00 gives notice from 10:00 the next day,
                     // inclusive.
-                    bool flg = this.IsStatusNoticeChange(result[0].last_access);
-                    if (flg) {
+                    if (this.IsStatusNoticeChange(result[0].last_access)) {
                         //最終アクセス日時から24H経過の場合
                         this.StatusValue.Text = Resources.StatusNotice;
                     }
