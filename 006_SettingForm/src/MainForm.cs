@@ -26,7 +26,7 @@ namespace SettingForm
 		private Icon NORMAL_ICON;
 		private Icon NOTICE_ICON;
 		private Icon NOT_CONFIGURED_ICON;
-		private Icon NOT_UNDER_CONTROL;
+		private Icon NOT_UNDER_CONTROL_ICON;
 		private Icon WARNING_ICON;
 		private string previous_search_word = "";
 
@@ -38,7 +38,7 @@ namespace SettingForm
 			NORMAL_ICON = new Icon(this.appPath + "img\\normal.ico");
 			NOTICE_ICON = new Icon(this.appPath + "img\\notice.ico");
 			NOT_CONFIGURED_ICON = new Icon(this.appPath + "img\\not_configured.ico");
-			NOT_UNDER_CONTROL = new Icon(this.appPath + "img\\not_under_control.ico");
+			NOT_UNDER_CONTROL_ICON = new Icon(this.appPath + "img\\not_under_control.ico");
 			WARNING_ICON = new Icon(this.appPath + "img\\warning.ico");
 			// This raises SelectedIndexChanged, which refreshes an empty grid and does nothing
 			// else. SetTimer has to run after it because GetRefreshInterval reads the selected
@@ -570,7 +570,7 @@ namespace SettingForm
 						break;
 					case 4:
 						statusDescription = Properties.Resources.StatusNotManage;
-						icon = NOT_UNDER_CONTROL;
+						icon = NOT_UNDER_CONTROL_ICON;
 						break;
 					case 5:
 						statusDescription = Properties.Resources.StatusWarn;
